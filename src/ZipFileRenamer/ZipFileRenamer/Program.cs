@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+
+namespace ZipFileRenamer
+{
+	class Program
+	{
+		static void Main(string[] args)
+		{
+			string[] commandLineArgs = Environment.GetCommandLineArgs();
+			for (int i = 1; i < commandLineArgs.Length; i++)
+			{
+				string str = "";
+				var filename = commandLineArgs[i];
+				if (!Ionic.Zip.ZipFile.IsZipFile(filename))
+					continue;
+				var ro = new Ionic.Zip.ReadOptions
+				{
+					Encoding = Encoding.GetEncoding("shift_jis")
+				};
+				using (var zip = Ionic.Zip.ZipFile.Read(filename, ro))
+				{
+					str = Path.GetDirectoryName(zip[0].FileName).Split('\\').First();
+					if (string.IsNullOrEmpty(str))
+						str = zip[0].FileName;
+				}
+
+				if (string.IsNullOrEmpty(str) || str.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+					continue;
+
+				File.Move(filename, Path.GetDirectoryName(filename) + "\\" + str + ".zip");
+			}
+		}
+	}
+}
