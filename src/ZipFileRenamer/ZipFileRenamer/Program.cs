@@ -9,6 +9,7 @@ namespace ZipFileRenamer
 	{
 		static void Main(string[] args)
 		{
+			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 			string[] commandLineArgs = Environment.GetCommandLineArgs();
 			for (int i = 1; i < commandLineArgs.Length; i++)
 			{
@@ -22,7 +23,7 @@ namespace ZipFileRenamer
 				};
 				using (var zip = Ionic.Zip.ZipFile.Read(filename, ro))
 				{
-					str = Path.GetDirectoryName(zip[0].FileName).Split('\\').First();
+					str = Path.GetDirectoryName(zip[0].FileName).Split(Path.DirectorySeparatorChar).First();
 					if (string.IsNullOrEmpty(str))
 						str = zip[0].FileName;
 				}
@@ -30,7 +31,7 @@ namespace ZipFileRenamer
 				if (string.IsNullOrEmpty(str) || str.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
 					continue;
 
-				File.Move(filename, Path.GetDirectoryName(filename) + "\\" + str + ".zip");
+				File.Move(filename, Path.Combine(Path.GetDirectoryName(filename), str + ".zip"));
 			}
 		}
 	}
