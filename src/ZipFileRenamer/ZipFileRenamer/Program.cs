@@ -23,6 +23,8 @@ namespace ZipFileRenamer
 				};
 				using (var zip = Ionic.Zip.ZipFile.Read(filename, ro))
 				{
+					if (zip.Count == 0)
+						continue;
 					str = Path.GetDirectoryName(zip[0].FileName).Split(Path.DirectorySeparatorChar).First();
 					if (string.IsNullOrEmpty(str))
 						str = zip[0].FileName;
@@ -31,7 +33,9 @@ namespace ZipFileRenamer
 				if (string.IsNullOrEmpty(str) || str.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
 					continue;
 
-				File.Move(filename, Path.Combine(Path.GetDirectoryName(filename), str + ".zip"));
+				var dest = Path.Combine(Path.GetDirectoryName(filename), str + ".zip");
+				if (!File.Exists(dest))
+					File.Move(filename, dest);
 			}
 		}
 	}
