@@ -13,7 +13,7 @@ namespace ZipFileRenamer
 			string[] commandLineArgs = Environment.GetCommandLineArgs();
 			for (int i = 1; i < commandLineArgs.Length; i++)
 			{
-				string str = "";
+				string newName = "";
 				var filename = commandLineArgs[i];
 				if (!Ionic.Zip.ZipFile.IsZipFile(filename))
 					continue;
@@ -25,15 +25,15 @@ namespace ZipFileRenamer
 				{
 					if (zip.Count == 0)
 						continue;
-					str = Path.GetDirectoryName(zip[0].FileName).Split(Path.DirectorySeparatorChar).First();
-					if (string.IsNullOrEmpty(str))
-						str = zip[0].FileName;
+					newName = Path.GetDirectoryName(zip[0].FileName).Split(Path.DirectorySeparatorChar).First();
+					if (string.IsNullOrEmpty(newName))
+						newName = zip[0].FileName;
 				}
 
-				if (string.IsNullOrEmpty(str) || str.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+				if (string.IsNullOrEmpty(newName) || newName.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
 					continue;
 
-				var dest = Path.Combine(Path.GetDirectoryName(filename), str + ".zip");
+				var dest = Path.Combine(Path.GetDirectoryName(filename), newName + ".zip");
 				if (!File.Exists(dest))
 					File.Move(filename, dest);
 			}
